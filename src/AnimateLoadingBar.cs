@@ -24,14 +24,12 @@ public class AnimateLoadingBar : MonoBehaviour
     {
         float elapsedTime = 0;
         float startingPos = 0;
-        // The last frame's value stays just below 1, because the loop exits before assigning at
-        // the full time.
         while (elapsedTime < time)
         {
             slider.value = Mathf.Lerp(startingPos, 1f, elapsedTime / time);
             elapsedTime += Time.deltaTime;
             yield return null;
         }
-
+        slider.value = 1f;
     }
 }

@@ -67,7 +67,7 @@ public class AudioManager : MonoBehaviour
             yield return null;
         }
 
-        // The loop exits before reaching full values, so the new source ends just below 1 volume.
+        originalSource.volume = 1;
         activeSource.Stop();
     }
 

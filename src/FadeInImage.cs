@@ -34,12 +34,13 @@ public class FadeInImage : MonoBehaviour
     public IEnumerator FlashImg(float timetotal)
     {
         float elapsedTime = 0f;
-        // A zero or negative duration skips the loop and leaves alpha at 0.
+        // A zero or negative duration skips the loop straight to alpha 1.
         while (elapsedTime < timetotal)
         {
             img.color = new Color(img.color.r, img.color.g, img.color.b, Mathf.Lerp(0, 1, elapsedTime / timetotal));
             elapsedTime += Time.deltaTime;
             yield return null;
         }
+        img.color = new Color(img.color.r, img.color.g, img.color.b, 1f);
     }
 }

@@ -1,11 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds a clip and source but plays nothing by itself.
+/// Plays its clip once on its AudioSource when it wakes.
 /// </summary>
 [RequireComponent(typeof(AudioSource))]
 public class PlaySoundOnAwake : MonoBehaviour
 {
     public AudioClip soundClip;
     AudioSource audioSource;
+
+    void Awake()
+    {
+        audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(soundClip);
+    }
 }

@@ -88,6 +88,18 @@ public class JobTests
     }
 
     [Fact]
+    public void FadeEndsOpaque()
+    {
+        SceneManager.LoadScene("Lock");
+        Frames(1);
+        Assert.Equal(0, Find<Image>("Fade").color.a);
+
+        Find<FadeInImage>("Fade").StartFadeInImage();
+        Frames(11);
+        Assert.Equal(1, Find<Image>("Fade").color.a);
+    }
+
+    [Fact]
     public void OpaqueImageHidesTarget()
     {
         SceneManager.LoadScene("Lock");
@@ -99,6 +111,17 @@ public class JobTests
         image.color = new Color(1, 1, 1, 0.96f);
         Frames(1);
         Assert.False(Find("Wallpaper").activeSelf);
+    }
+
+    [Fact]
+    public void LoadingBarEndsFull()
+    {
+        SceneManager.LoadScene("Home");
+
+        Frames(10);
+        Assert.Equal(0.45f, Find<Slider>("LoadingBar").value, 4);
+        Frames(12);
+        Assert.Equal(1, Find<Slider>("LoadingBar").value);
     }
 
     [Fact]
@@ -146,6 +169,15 @@ public class JobTests
     }
 
     [Fact]
+    public void AwakeSoundPlaysOnce()
+    {
+        SceneManager.LoadScene("Home");
+
+        Frames(10);
+        Assert.Equal(1, Printed("PlayOneShot welcome"));
+    }
+
+    [Fact]
     public void ShakeAboveThresholdRecharges()
     {
         SceneManager.LoadScene("Home");
@@ -186,7 +218,7 @@ public class JobTests
     }
 
     [Fact]
-    public void CrossfadeSourcesTakeTurns()
+    public void CrossfadeTakesTurnsAndEndsAtFullVolume()
     {
         SceneManager.LoadScene("Lock");
         Frames(1);
@@ -194,6 +226,7 @@ public class JobTests
 
         AudioManager._instance.UpdateMusicWithCrossFade(bank.audioClips[0]);
         Frames(11);
+        Assert.Equal(1, Source("musicSource1").volume);
         Source("musicSource1").timeSamples = 4800;
         AudioManager._instance.UpdateMusicWithCrossFade(bank.audioClips[1]);
         Assert.Equal(4800, Source("musicSource2").timeSamples);
@@ -201,6 +234,7 @@ public class JobTests
         Assert.False(Source("musicSource1").isPlaying);
         Assert.Equal("home-theme", Source("musicSource2").clip.name);
         Assert.True(Source("musicSource2").isPlaying);
+        Assert.Equal(1, Source("musicSource2").volume);
     }
 
     [Fact]
