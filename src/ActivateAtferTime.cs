@@ -25,9 +25,9 @@ public class ActivateAtferTime : MonoBehaviour
     {
         print("waiting");
         yield return new WaitForSeconds(time);
-        // Either target may be left empty; the null-conditional skips it.
-        objectToActivate?.SetActive(true);
-        objectToDeActivate?.SetActive(false);
+        // Either target may be left empty or destroyed; the engine's null check skips it.
+        if (objectToActivate != null) objectToActivate.SetActive(true);
+        if (objectToDeActivate != null) objectToDeActivate.SetActive(false);
     }
 
 }

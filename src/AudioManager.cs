@@ -53,8 +53,8 @@ public class AudioManager : MonoBehaviour
     {
         // Copying the playback position keeps the beat aligned when the new clip shares its tempo;
         // a shorter clip may not accept it.
-        originalSource.timeSamples = activeSource.timeSamples;
         originalSource.clip = clip;
+        originalSource.timeSamples = activeSource.timeSamples;
         originalSource.Play();
 
         float t = 0.0f;

@@ -144,6 +144,12 @@ public class JobTests
         Frames(1);
         Assert.True(battery.activeSelf);
         Assert.False(Find("Chime").activeSelf);
+        UnityEngine.Object.Destroy(battery);
+        Find("Chime").SetActive(true);
+        swap.gameObject.SetActive(false);
+        swap.gameObject.SetActive(true);
+        Frames(25);
+        Assert.False(Find("Chime").activeSelf);
     }
 
     [Fact]

@@ -10,8 +10,19 @@ namespace UnityEngine
     public class Object
     {
         public string name;
+        internal bool destroyed;
 
-        public static void Destroy(Object obj) => Engine.Remove((GameObject)obj);
+        public static void Destroy(Object obj)
+        {
+            Engine.Remove((GameObject)obj);
+            obj.destroyed = true;
+        }
+
+        // A destroyed object equals null, as in the engine.
+        public static bool operator ==(Object a, Object b) =>
+            ReferenceEquals(a?.destroyed == false ? a : null, b?.destroyed == false ? b : null);
+
+        public static bool operator !=(Object a, Object b) => !(a == b);
 
         public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
 
@@ -43,6 +54,7 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            if (destroyed) throw new InvalidOperationException(name + " has been destroyed");
             if (activeSelf == value) return;
             activeSelf = value;
             if (value)
