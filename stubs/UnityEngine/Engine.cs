@@ -12,11 +12,7 @@ namespace UnityEngine
         public string name;
         internal bool destroyed;
 
-        public static void Destroy(Object obj)
-        {
-            Engine.Remove((GameObject)obj);
-            obj.destroyed = true;
-        }
+        public static void Destroy(Object obj) => Engine.Remove((GameObject)obj);
 
         // A destroyed object equals null, as in the engine.
         public static bool operator ==(Object a, Object b) =>
@@ -158,6 +154,7 @@ namespace UnityEngine
         {
             objects.Remove(gameObject);
             StopCoroutines(gameObject);
+            gameObject.destroyed = true;
         }
 
         internal static void StopCoroutines(GameObject gameObject) => routines.RemoveAll(r => r.owner.gameObject == gameObject);
