@@ -171,6 +171,6 @@ namespace UnityEngine
         static IEnumerable<MonoBehaviour> Live() => objects.ToList().SelectMany(o => o.Behaviours()).Where(Alive);
 
         static bool Alive(MonoBehaviour behaviour) =>
-            behaviour.gameObject.activeSelf && objects.Contains(behaviour.gameObject);
+            behaviour.gameObject.activeSelf && !behaviour.gameObject.destroyed;
     }
 }
