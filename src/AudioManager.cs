@@ -49,13 +49,13 @@ public class AudioManager : MonoBehaviour
         }
     }
 
-    IEnumerator CrossFade(AudioSource activeSource, AudioSource originalSource, AudioClip clip)
+    IEnumerator CrossFade(AudioSource activeSource, AudioSource newSource, AudioClip clip)
     {
         // Copying the playback position keeps the beat aligned when the new clip shares its tempo;
         // a shorter clip may not accept it.
-        originalSource.clip = clip;
-        originalSource.timeSamples = activeSource.timeSamples;
-        originalSource.Play();
+        newSource.clip = clip;
+        newSource.timeSamples = activeSource.timeSamples;
+        newSource.Play();
 
         float t = 0.0f;
 
@@ -63,11 +63,11 @@ public class AudioManager : MonoBehaviour
         for(t = 0.0f; t < transitionTime; t += Time.deltaTime)
         {
             activeSource.volume = (1 - (t / transitionTime));
-            originalSource.volume = (t / transitionTime);
+            newSource.volume = (t / transitionTime);
             yield return null;
         }
 
-        originalSource.volume = 1;
+        newSource.volume = 1;
         activeSource.Stop();
     }
 
